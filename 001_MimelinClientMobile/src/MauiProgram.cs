@@ -1,0 +1,74 @@
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Microsoft.Maui.LifecycleEvents;
+using Microsoft.Maui.Controls.Hosting;
+using Microsoft.Maui.Hosting;
+using System.Net.Http;
+using Mimelin.Client.Mobile.Api;
+using Mimelin.Client.Mobile.Pages.Core;
+using Mimelin.Client.Mobile.Pages.Splash;
+using Microsoft.Maui.Controls.Maps;
+using Controls.UserDialogs.Maui;
+using Microsoft.Maui.Handlers;
+using Mimelin.Client.Mobile.Platforms.Android.CustomRenderers;
+using CommunityToolkit.Maui;
+
+namespace Mimelin.Client.Mobile;
+
+/// <summary>
+/// <see cref="Microsoft.Maui.Hosting.MauiApp"/> class that corresponds to MAUPROGRAM.CS
+/// </summary>
+public static class MauiProgram
+{
+    /// <summary>
+    /// Constructor that register all necessary services for app & app builder
+    /// </summary>
+    public static MauiApp CreateMauiApp()
+    {
+        var builder = MauiApp.CreateBuilder();
+        builder
+            .ConfigureLifecycleEvents(events =>
+            {
+                // UserDialogs needs the Android application object, so it is initialised in the
+                // application create event, before any page can show a dialog.
+                events.AddAndroid(android => android.OnApplicationCreate(app =>
+                {
+                    Acr.UserDialogs.UserDialogs.Init(app);
+                }));
+            })
+            .UseMauiApp<App>()
+            .UseMauiCommunityToolkit()
+            .UseMauiMaps()
+            .UseUserDialogs(() =>
+            {
+                // These defaults apply to every alert and toast that does not set its own
+                // background colour or corner radius.
+                AlertConfig.DefaultBackgroundColor = Colors.Purple;
+                ToastConfig.DefaultCornerRadius = 15;
+            })
+            .ConfigureFonts(fonts =>
+            {
+                // The second argument is the alias that styles and labels use as FontFamily, so
+                // renaming one breaks every icon that refers to it.
+                fonts.AddFont("FontAwesome6BrandsRegular.otf", "FontAwesomeBrands");
+                fonts.AddFont("FontAwesome6Regular.otf", "FontAwesomeRegular");
+                fonts.AddFont("FontAwesome6Solid.otf", "FontAwesomeSolid");
+
+            })
+            .ConfigureMauiHandlers(handlers=> 
+            {
+                // Registers the custom entry handler mappings through a static call, so the
+                // handlers collection passed in is not used here.
+                CustomEntryHandlers.InitAndroidHandlers();
+            });
+
+        return builder.Build();
+    }
+}

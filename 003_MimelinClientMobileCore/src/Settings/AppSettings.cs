@@ -1,0 +1,12 @@
+namespace Mimelin.Client.Mobile.Core.Settings;
+
+/// <summary>
+/// Shared constants; CommonResourceDirectory is a prefix that resource names are appended to.
+/// </summary>
+public static class AppSettings
+{
+    public const string API = "https://www.portal.example";
+    public const string CommonResourceDirectory = "resource://Mimelin.Client.Mobile.";
+
+    public static bool EnableWebBrowserRedirectSettingFlag { get; set; } = true;
+}
