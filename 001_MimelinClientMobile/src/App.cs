@@ -1,4 +1,6 @@
+#if ANDROID
 using Android.Runtime;
+#endif
 
 namespace Mimelin.Client.Mobile;
 

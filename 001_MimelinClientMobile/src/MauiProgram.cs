@@ -1,9 +1,11 @@
+#if ANDROID
 using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
+#endif
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
@@ -17,7 +19,9 @@ using Mimelin.Client.Mobile.Pages.Splash;
 using Microsoft.Maui.Controls.Maps;
 using Controls.UserDialogs.Maui;
 using Microsoft.Maui.Handlers;
+#if ANDROID
 using Mimelin.Client.Mobile.Platforms.Android.CustomRenderers;
+#endif
 using CommunityToolkit.Maui;
 
 namespace Mimelin.Client.Mobile;
@@ -34,6 +38,7 @@ public static class MauiProgram
     {
         var builder = MauiApp.CreateBuilder();
         builder
+#if ANDROID
             .ConfigureLifecycleEvents(events =>
             {
                 // UserDialogs needs the Android application object, so it is initialised in the
@@ -43,6 +48,7 @@ public static class MauiProgram
                     Acr.UserDialogs.UserDialogs.Init(app);
                 }));
             })
+#endif
             .UseMauiApp<App>()
             .UseMauiCommunityToolkit()
             .UseMauiMaps()
@@ -66,7 +72,9 @@ public static class MauiProgram
             {
                 // Registers the custom entry handler mappings through a static call, so the
                 // handlers collection passed in is not used here.
+#if ANDROID
                 CustomEntryHandlers.InitAndroidHandlers();
+#endif
             });
 
         return builder.Build();

@@ -8,7 +8,6 @@ using Mimelin.Client.Mobile.Core.Network;
 using Mimelin.Client.Mobile.Core.Services.Interfaces;
 using Refit;
 using ModernHttpClient;
-using CommunityToolkit.Maui.Alerts;
 
 namespace Mimelin.Client.Mobile.Core.Services
 {

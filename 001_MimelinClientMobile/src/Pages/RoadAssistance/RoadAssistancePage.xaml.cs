@@ -1,4 +1,3 @@
-using Mimelin.Client.Mobile.Core.Utils;
 using Mimelin.Client.Mobile.ViewModels;
 
 namespace Mimelin.Client.Mobile.Pages.RoadAssistance;

@@ -10,5 +10,17 @@ namespace Mimelin.Client.Mobile.Api.Dto.Shared
         [JsonPropertyName("data")]
         public T Data { get; set; }
     }
+
+    /// <summary>
+    /// Error part of every API response; an error body carries only this part.
+    /// </summary>
+    public class CommonResponseModel
+    {
+        [JsonPropertyName("errorMessage")]
+        public string ErrorMessage { get; set; }
+
+        [JsonPropertyName("responseErrorType")]
+        public ResponseErrorTypes? ResponseErrorType { get; set; }
+    }
     
 }

@@ -15,5 +15,9 @@ namespace Mimelin.Client.Mobile.Core.Data.Models
         CancelledByUser,
         UserUnauthorised,
         OfflineUnavailable,
+        FrobiddenToPerformAction,
+        NoInternetConnection,
+        Unknown,
+        UnknownException,
     }
 }

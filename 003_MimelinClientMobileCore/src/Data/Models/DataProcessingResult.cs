@@ -31,6 +31,12 @@ namespace Mimelin.Client.Mobile.Core.Data.Models
         /// </summary>
         public DataProcessingResult() : base(true) { }
 
+        /// <summary>
+        /// An exception caught on the way becomes a failed result that carries its message.
+        /// </summary>
+        public static implicit operator DataProcessingResult<T>(Exception exception) =>
+            new(DataProcessingErrorTypes.UnknownException) { ErrorMessage = exception.Message };
+
     }
 
     /// <summary>

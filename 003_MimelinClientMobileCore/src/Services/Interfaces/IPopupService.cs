@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Maui.Views;
 
 namespace Mimelin.Client.Mobile.Core.Services.Interfaces

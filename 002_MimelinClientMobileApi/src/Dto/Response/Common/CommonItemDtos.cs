@@ -31,6 +31,17 @@ namespace Mimelin.Client.Mobile.Api.Dto.Response.Common
         public IEnumerable<DocumentTypeResponseDto> DocumentTypes { get; set; }
     }
 
+    /// <summary>
+    /// Reference entries that nothing reads beyond their place in CommonItemsResponseDto.
+    /// </summary>
+    public class CountryResponseDto
+    {
+    }
+
+    public class DocumentTypeResponseDto
+    {
+    }
+
     public class GenderResponseDto
     {
         public int Id { get; set; }
@@ -45,6 +56,10 @@ namespace Mimelin.Client.Mobile.Api.Dto.Response.Common
         public int Id { get; set; }
         public string Name { get; set; }
         public string Code { get; set; }
+    }
+
+    public class NationalityResponseDto
+    {
     }
 
     public class OccupationResponseDto
