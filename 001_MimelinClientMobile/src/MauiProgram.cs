@@ -16,6 +16,14 @@ using System.Net.Http;
 using Mimelin.Client.Mobile.Api;
 using Mimelin.Client.Mobile.Pages.Core;
 using Mimelin.Client.Mobile.Pages.Splash;
+using Mimelin.Client.Mobile.Pages.AboutUs;
+using Mimelin.Client.Mobile.Pages.ContractedPlans;
+using Mimelin.Client.Mobile.Pages.News;
+using Mimelin.Client.Mobile.Pages.OnlineDocuments;
+using Mimelin.Client.Mobile.Pages.RoadAssistance;
+using Mimelin.Client.Mobile.Core.Configuration;
+using Mimelin.Client.Mobile.Services;
+using Mimelin.Client.Mobile.ViewModels;
 using Microsoft.Maui.Controls.Maps;
 using Controls.UserDialogs.Maui;
 using Microsoft.Maui.Handlers;
@@ -75,7 +83,19 @@ public static class MauiProgram
 #if ANDROID
                 CustomEntryHandlers.InitAndroidHandlers();
 #endif
-            });
+            })
+            .AddServices();
+
+        // Pages are opened by the name of their view model's type.
+        var navigation = new NavigationService();
+        navigation.Configure(nameof(TabbedHomeViewModel), typeof(TabbedHomePage));
+        navigation.Configure(nameof(RoadAssistanceViewModel), typeof(RoadAssistancePage));
+        navigation.Configure(nameof(PropertyAssistanceViewModel), typeof(PropertyAssistancePage));
+        navigation.Configure(nameof(ContractedPlansViewModel), typeof(ContractedPlansPage));
+        navigation.Configure(nameof(AboutUsViewModel), typeof(AboutUsPage));
+        navigation.Configure(nameof(OnlineDocumentsViewModel), typeof(OnlineDocumentsPage));
+        navigation.Configure(nameof(ArticleViewModel), typeof(ArticlePage));
+        builder.Services.AddSingleton<INavigationService>(navigation);
 
         return builder.Build();
     }

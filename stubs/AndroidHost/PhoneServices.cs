@@ -102,3 +102,25 @@ public sealed class PhoneCamera : IMediaPicker
     public Task<List<FileResult>> PickVideosAsync(MediaPickerOptions options = null) => throw new NotSupportedException();
     public Task<FileResult> CaptureVideoAsync(MediaPickerOptions options = null) => throw new NotSupportedException();
 }
+
+/// <summary>
+/// The platform's sizes for named font sizes, in device-independent units.
+/// </summary>
+#pragma warning disable CS0618 // Named sizes are obsolete in MAUI, but the app's XAML uses them.
+sealed class PhoneFontSizes : Microsoft.Maui.Controls.Internals.IFontNamedSizeService
+{
+    public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+    {
+        NamedSize.Micro => 10,
+        NamedSize.Small => 14,
+        NamedSize.Medium => 17,
+        NamedSize.Large => 22,
+        NamedSize.Body => 16,
+        NamedSize.Header => 96,
+        NamedSize.Title => 24,
+        NamedSize.Subtitle => 16,
+        NamedSize.Caption => 12,
+        _ => 14
+    };
+}
+#pragma warning restore CS0618
