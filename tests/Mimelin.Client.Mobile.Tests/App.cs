@@ -1,5 +1,7 @@
 using AndroidHost;
+using Mimelin.Client.Mobile.Core.Settings;
 using Mimelin.Client.Mobile.Pages.Core;
+using Portal;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -16,4 +18,17 @@ static class App
         Assert.True(await phone.WaitUntil(() => phone.CurrentPage is TabbedHomePage), "the home tabs did not come");
         return phone;
     }
+
+    /// <summary>
+    /// Starts the portal stand-in on a free loopback port and points the app's setting at it.
+    /// </summary>
+    public static async Task<PortalServer> StartPortal(TimeSpan? accessTokenLifetime = null)
+    {
+        var portal = await PortalServer.Start(0, accessTokenLifetime);
+        AppSettings.API = portal.Address;
+        return portal;
+    }
+
+    public static IEnumerable<T> Descendants<T>(IVisualTreeElement root) =>
+        root.GetVisualChildren().SelectMany(child => (child is T found ? [found] : Enumerable.Empty<T>()).Concat(Descendants<T>(child)));
 }

@@ -365,6 +365,7 @@ public class BaseViewModel : ObservableObject, IViewModel, IRoutingService
             return new DataProcessingResult<T>()
             {
                 ErrorMessage = result?.ErrorMessage,
+                ErrorType = result?.ErrorType ?? DataProcessingErrorTypes.None,
                 Succeeded = result?.Succeeded ?? false,
                 ResponseErrorType = result?.ResponseErrorType
             };

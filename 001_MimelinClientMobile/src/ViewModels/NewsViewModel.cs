@@ -44,11 +44,11 @@ public class NewsViewModel : BaseViewModel
     }
 
     /// <summary>
-    /// Currently does nothing; the command executes without navigating anywhere.
+    /// Opens the article page for the item.
     /// </summary>
     public async void HandleGoToArticle(NewsItemViewModel item)
     {
-        await Task.CompletedTask;
+        await Navigation.Navigate<ArticleViewModel, NewsItemViewModel>(item);
     }
 
     private async void LoadPosts()

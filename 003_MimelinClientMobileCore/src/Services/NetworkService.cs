@@ -6,6 +6,7 @@ using Mimelin.Client.Mobile.Core.Data.Persistence;
 using Mimelin.Client.Mobile.Core.Exceptions;
 using Mimelin.Client.Mobile.Core.Network;
 using Mimelin.Client.Mobile.Core.Services.Interfaces;
+using Mimelin.Client.Mobile.Core.Settings;
 using Refit;
 using ModernHttpClient;
 
@@ -18,7 +19,7 @@ namespace Mimelin.Client.Mobile.Core.Services
     public class NetworkService : INetworkService
     {
         private IApi _api;
-        private readonly string _apiBaseUrl = "https://www.mobile-portal.example";
+        private readonly string _apiBaseUrl = AppSettings.API;
         private Func<Task<string>>? _tokenProvider;
         private Func<string, Task<bool>>? _unAuthorizationResolver;
 

@@ -5,7 +5,7 @@ namespace Mimelin.Client.Mobile.Core.Settings;
 /// </summary>
 public static class AppSettings
 {
-    public const string API = "https://www.portal.example";
+    public static string API { get; set; } = "https://www.portal.example";
     public const string CommonResourceDirectory = "resource://Mimelin.Client.Mobile.";
 
     public static bool EnableWebBrowserRedirectSettingFlag { get; set; } = true;
