@@ -17,6 +17,7 @@ using Mimelin.Client.Mobile.Api;
 using Mimelin.Client.Mobile.Pages.Core;
 using Mimelin.Client.Mobile.Pages.Splash;
 using Mimelin.Client.Mobile.Pages.AboutUs;
+using Mimelin.Client.Mobile.Pages.CommonWebView;
 using Mimelin.Client.Mobile.Pages.ContractedPlans;
 using Mimelin.Client.Mobile.Pages.News;
 using Mimelin.Client.Mobile.Pages.OnlineDocuments;
@@ -95,6 +96,7 @@ public static class MauiProgram
         navigation.Configure(nameof(AboutUsViewModel), typeof(AboutUsPage));
         navigation.Configure(nameof(OnlineDocumentsViewModel), typeof(OnlineDocumentsPage));
         navigation.Configure(nameof(ArticleViewModel), typeof(ArticlePage));
+        navigation.Configure(nameof(CommonWebViewViewModel), typeof(CommonWebViewPage));
         builder.Services.AddSingleton<INavigationService>(navigation);
 
         return builder.Build();
