@@ -1,3 +1,4 @@
+using System.Reflection;
 using AndroidHost;
 using Mimelin.Client.Mobile.Core.Settings;
 using Mimelin.Client.Mobile.Pages.Core;
@@ -27,6 +28,17 @@ static class App
         var portal = await PortalServer.Start(0, accessTokenLifetime);
         AppSettings.API = portal.Address;
         return portal;
+    }
+
+    /// <summary>
+    /// A finger's tap on a view, as the platform's gesture handling reports it to the view's tap
+    /// recognizers, or to those of one span of its text.
+    /// </summary>
+    public static void Tap(View view, GestureElement span = null)
+    {
+        var send = typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic)!;
+        foreach (var tap in (span?.GestureRecognizers ?? view.GestureRecognizers).OfType<TapGestureRecognizer>())
+            send.Invoke(tap, [view, null]);
     }
 
     public static IEnumerable<T> Descendants<T>(IVisualTreeElement root) =>
