@@ -48,9 +48,9 @@ public sealed class Phone : IPlatformApplication
     void InstallServices()
     {
         DispatcherProvider.SetCurrent(new PhoneDispatcherProvider());
-#pragma warning disable CS0618 // The platform's named font sizes are still looked up here.
+#pragma warning disable CS0612, CS0618 // The platform's named font sizes are still looked up here.
         DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new PhoneFontSizes());
-#pragma warning restore CS0618
+#pragma warning restore CS0612, CS0618
         Install(typeof(SecureStorage), "SetDefault", Storage);
         Install(typeof(Connectivity), "SetCurrent", Network);
         Install(typeof(Microsoft.Maui.ApplicationModel.Browser), "SetDefault", Browser);
@@ -144,7 +144,7 @@ sealed class UiThread : SynchronizationContext
         }) { IsBackground = true, Name = "main" }.Start();
     }
 
-    public static UiThread Current => current;
+    public static new UiThread Current => current;
 
     public void Post(Action action) => queue.Add(action);
 

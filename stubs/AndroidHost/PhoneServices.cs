@@ -106,7 +106,7 @@ public sealed class PhoneCamera : IMediaPicker
 /// <summary>
 /// The platform's sizes for named font sizes, in device-independent units.
 /// </summary>
-#pragma warning disable CS0618 // Named sizes are obsolete in MAUI, but the app's XAML uses them.
+#pragma warning disable CS0612, CS0618 // Named sizes are obsolete in MAUI, but the app's XAML uses them.
 sealed class PhoneFontSizes : Microsoft.Maui.Controls.Internals.IFontNamedSizeService
 {
     public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
@@ -123,4 +123,4 @@ sealed class PhoneFontSizes : Microsoft.Maui.Controls.Internals.IFontNamedSizeSe
         _ => 14
     };
 }
-#pragma warning restore CS0618
+#pragma warning restore CS0612, CS0618
