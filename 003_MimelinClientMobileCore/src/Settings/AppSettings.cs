@@ -1,7 +1,7 @@
 namespace Mimelin.Client.Mobile.Core.Settings;
 
 /// <summary>
-/// Shared constants; CommonResourceDirectory is a prefix that resource names are appended to.
+/// Shared settings; CommonResourceDirectory is a prefix that resource names are appended to.
 /// </summary>
 public static class AppSettings
 {
