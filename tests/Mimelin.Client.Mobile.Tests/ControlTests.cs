@@ -20,8 +20,12 @@ public class ControlTests
         return (phone, control);
     }
 
+    /// <summary>
+    /// Waits until the caption has come to rest there, its move and resize ended.
+    /// </summary>
     static Task<bool> CaptionAt(Phone phone, Label caption, double translationY, double fontSize) =>
-        phone.WaitUntil(() => caption.TranslationY == translationY && caption.FontSize == fontSize, 2000);
+        phone.WaitUntil(() => caption.TranslationY == translationY && caption.FontSize == fontSize
+            && !caption.AnimationIsRunning("TranslateTo") && !caption.AnimationIsRunning("invis"), 2000);
 
     [Fact]
     public async Task Entries_float_their_caption_follow_text_and_complete()
@@ -90,7 +94,7 @@ public class ControlTests
         Assert.Equal(2400, sheet.TranslationY);
 
         await phone.Run(() => layout.IsVisible = true);
-        Assert.True(await phone.WaitUntil(() => sheet.TranslationY == 0, 2000));
+        Assert.True(await phone.WaitUntil(() => sheet.TranslationY == 0 && !sheet.AnimationIsRunning("TranslateTo"), 2000));
         await phone.Run(() => App.Tap((View)close.Parent));
         Assert.True(await phone.WaitUntil(() => !layout.IsVisible, 2000));
 
