@@ -4,6 +4,7 @@
 // No screen is drawn.
 using System.Collections.Concurrent;
 using System.Reflection;
+using Microsoft.Maui.Animations;
 using Microsoft.Maui.Dispatching;
 using Microsoft.Maui.Handlers;
 using Mimelin.Client.Mobile;
@@ -80,7 +81,7 @@ public sealed class Phone : IPlatformApplication
                 if (page is not NavigationPage && page.Parent is not TabbedPage)
                     pageShown(page);
             };
-        var context = new MauiContext(Services);
+        var context = new MauiContext(new WindowServices(Services, new AnimationManager(new LooperTicker(ui))));
         Window = (Window)Application.CreateWindow(new ActivationState(context));
         var handler = new PhoneWindowHandler();
         handler.SetMauiContext(context);
@@ -113,6 +114,40 @@ public sealed class Phone : IPlatformApplication
     class PhoneWindowHandler : WindowHandler
     {
         protected override object CreatePlatformElement() => new object();
+    }
+
+    /// <summary>
+    /// The window's services: the app's, with animations that run on the UI thread.
+    /// </summary>
+    sealed class WindowServices(IServiceProvider app, IAnimationManager animations) : IServiceProvider
+    {
+        public object GetService(Type serviceType) => serviceType == typeof(IAnimationManager) ? animations : app.GetService(serviceType);
+    }
+}
+
+/// <summary>
+/// Animation frames as the main looper gives them: each one runs on the UI thread, so the
+/// animations and their starts and stops never race.
+/// </summary>
+sealed class LooperTicker(UiThread ui) : ITicker
+{
+    Timer timer;
+
+    public bool IsRunning => timer != null;
+    public bool SystemEnabled => true;
+    public int MaxFps { get; set; } = 60;
+    public Action Fire { get; set; }
+
+    public void Start() => timer ??= new Timer(_ => ui.Post(() =>
+    {
+        if (timer != null)
+            Fire?.Invoke();
+    }), null, 0, 1000 / MaxFps);
+
+    public void Stop()
+    {
+        timer?.Dispose();
+        timer = null;
     }
 }
 
