@@ -65,9 +65,10 @@ public class HomeMenuTests
     {
         var phone = await App.StartAtHome();
         Page[] Pages() => [new RoadAssistancePage(), new PropertyAssistancePage(), new ContractedPlansPage(), new OnlineDocumentsPage()];
+        Task<List<bool>> Visible(Page[] pages) => phone.Run(() => pages.Select(page => App.Descendants<Button>(page).Single().IsVisible).ToList());
 
         var shown = await phone.Run(Pages);
-        Assert.All(await phone.Run(() => shown.Select(page => App.Descendants<Button>(page).Single().IsVisible).ToList()), Assert.True);
+        Assert.All(await Visible(shown), Assert.True);
         await phone.Run(() => ((IButtonController)App.Descendants<Button>(shown[0]).Single()).SendClicked());
         (await Confirmation(phone)).Answer(true);
         Assert.True(await phone.WaitUntil(() => phone.Browser.Opened.Count == 1));
@@ -76,8 +77,7 @@ public class HomeMenuTests
         AppSettings.EnableWebBrowserRedirectSettingFlag = false;
         try
         {
-            var hidden = await phone.Run(Pages);
-            Assert.All(await phone.Run(() => hidden.Select(page => App.Descendants<Button>(page).Single().IsVisible).ToList()), Assert.False);
+            Assert.All(await Visible(await phone.Run(Pages)), Assert.False);
         }
         finally
         {
