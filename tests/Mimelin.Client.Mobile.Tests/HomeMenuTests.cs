@@ -54,10 +54,15 @@ public class HomeMenuTests
         Assert.True(await phone.WaitUntil(() => phone.Browser.Opened.Count == 1));
         Assert.Equal("https://www.portal.example/customer-portal", phone.Browser.Opened[0].ToString());
 
+        await phone.Run(() => tiles[1].Command.Execute(null));
+        (await Confirmation(phone)).Answer(true);
+        Assert.True(await phone.WaitUntil(() => phone.Browser.Opened.Count == 2));
+        Assert.Equal("https://www.portal.example/online-forms", phone.Browser.Opened[1].ToString());
+
         await phone.Run(() => tiles[4].Command.Execute(null));
         (await Confirmation(phone)).Answer(false);
         await Task.Delay(200);
-        Assert.Single(phone.Browser.Opened);
+        Assert.Equal(2, phone.Browser.Opened.Count);
     }
 
     [Fact]

@@ -41,7 +41,7 @@ public class PopupTests
         await phone.Run(() => App.Tap(App.Descendants<Label>(App.Descendants<CustomNavigationBarController>(phone.CurrentPage).Single()).First()));
         Assert.Null(await back.WaitAsync(TimeSpan.FromSeconds(5)));
         Assert.Empty(MopupService.Instance.PopupStack);
-        Assert.Equal(2, await phone.Run(() => phone.Window.Page.Navigation.NavigationStack.Count));
+        Assert.Single(await phone.Run(() => phone.Window.Page.Navigation.NavigationStack.ToList()));
     }
 
     [Fact]

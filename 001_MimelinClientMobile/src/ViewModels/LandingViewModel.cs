@@ -82,7 +82,7 @@ public class LandingViewModel : BaseViewModel
         }), "ic_profile", AppResource.url_customer_portal, true));
         HelpLineCollection.Add(new HelpLineItemViewModel(new RelayCommand(() =>
         {
-            HandleOpenBrowserWarning(AppResource.uri_customer_portal);
+            HandleOpenBrowserWarning(AppResource.uri_online_forms);
         }), "ic_forms", AppResource.url_online_forms, true));
         HelpLineCollection.Add(new HelpLineItemViewModel(new RelayCommand(() =>
         {
