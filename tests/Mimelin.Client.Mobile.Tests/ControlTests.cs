@@ -25,7 +25,7 @@ public class ControlTests
     /// </summary>
     static Task<bool> CaptionAt(Phone phone, Label caption, double translationY, double fontSize) =>
         phone.WaitUntil(() => caption.TranslationY == translationY && caption.FontSize == fontSize
-            && !caption.AnimationIsRunning("TranslateTo") && !caption.AnimationIsRunning("invis"), 2000);
+            && !caption.AnimationIsRunning("TranslateToAsync") && !caption.AnimationIsRunning("invis"), 2000);
 
     [Fact]
     public async Task Entries_float_their_caption_follow_text_and_complete()
@@ -58,19 +58,20 @@ public class ControlTests
     }
 
     [Fact]
-    public async Task Clickable_label_lifts_its_caption_then_runs_its_command()
+    public async Task Clickable_label_lifts_its_caption_then_runs_its_command_with_its_parameter()
     {
-        var runs = 0;
-        var (phone, label) = await OnPage(() => new ClickableLabel { Placeholder = "Country", Command = new Command(() => runs++) });
+        var runs = new List<object>();
+        var (phone, label) = await OnPage(() => new ClickableLabel { Placeholder = "Country", Command = new Command<object>(runs.Add), CommandParameter = "limassol-28-oktovriou" });
         var caption = await phone.Run(() => label.FindByName<Label>("LabelTitle"));
 
         await phone.Run(() => App.Tap(App.Descendants<Grid>(label).First()));
-        Assert.Equal(1, runs);
+        Assert.Equal(["limassol-28-oktovriou"], runs);
 
         await phone.Run(() => App.Tap(caption));
         Assert.True(await CaptionAt(phone, caption, -35, 14));
-        Assert.Equal(1, runs);
-        Assert.True(await phone.WaitUntil(() => runs == 2, 2000));
+        Assert.Single(runs);
+        Assert.True(await phone.WaitUntil(() => runs.Count == 2, 2000));
+        Assert.Equal("limassol-28-oktovriou", runs[1]);
 
         await phone.Run(() => label.Text = "Cyprus");
         Assert.Equal("Cyprus", label.FindByName<Label>("label").Text);
@@ -94,9 +95,12 @@ public class ControlTests
         Assert.Equal(2400, sheet.TranslationY);
 
         await phone.Run(() => layout.IsVisible = true);
-        Assert.True(await phone.WaitUntil(() => sheet.TranslationY == 0 && !sheet.AnimationIsRunning("TranslateTo"), 2000));
+        Assert.True(await phone.WaitUntil(() => sheet.TranslationY == 0 && !sheet.AnimationIsRunning("TranslateToAsync"), 2000));
+        double hiddenAt = 0;
+        layout.PropertyChanged += (sender, e) => hiddenAt = e.PropertyName == nameof(View.IsVisible) && !layout.IsVisible ? sheet.TranslationY : hiddenAt;
         await phone.Run(() => App.Tap((View)close.Parent));
         Assert.True(await phone.WaitUntil(() => !layout.IsVisible, 2000));
+        Assert.Equal(2400, hiddenAt);
 
         await phone.Run(() =>
         {

@@ -43,9 +43,9 @@ public partial class BottopUpLayout : Grid
         // nothing.
         if (CloseIcon.IsVisible)
         {
-            // Slides down by HeightRequest, not by the frame's measured height; with no
-            // HeightRequest set that value is -1 and the frame moves by that amount before hiding.
-            await ContentFrame.TranslateTo(ContentFrame.X, ContentFrame.Y + LayoutContentContainer.HeightRequest, transitionInterval);
+            // Slides back down to the offset it slid in from: the content container's HeightRequest
+            // when set, otherwise the display height.
+            await ContentFrame.TranslateTo(ContentFrame.X, LayoutContentContainer.HeightRequest > 0 ? LayoutContentContainer.HeightRequest : DeviceDisplay.MainDisplayInfo.Height, transitionInterval);
             IsVisible = false;
         }
     }

@@ -21,7 +21,7 @@ public partial class ClickableLabel : Grid
 
             await Task.Delay(200);
 
-            Command?.Execute(null);
+            Command?.Execute(CommandParameter);
         }
     }
 
@@ -213,6 +213,6 @@ public partial class ClickableLabel : Grid
     /// </summary>
     private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
     {
-        Command?.Execute(null);
+        Command?.Execute(CommandParameter);
     }
 }
