@@ -1,5 +1,6 @@
 // Stand-in for the CommunityToolkit.Maui package, which NuGet does not serve here: the builder call,
-// the two converters of App.xaml and the Popup with its Page extensions. A popup has no screen to be
+// the two converters of App.xaml, the Popup with its Page extensions and the Color extensions that
+// the generated TextColorTo calls. A popup has no screen to be
 // drawn on: showing it parents it to the page, and closing it unparents it and hands its result on.
 using System.Globalization;
 using CommunityToolkit.Maui.Views;
@@ -41,6 +42,21 @@ namespace CommunityToolkit.Maui.Converters
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+    }
+}
+
+namespace CommunityToolkit.Maui.Core.Extensions
+{
+    /// <summary>
+    /// A copy of the colour with one channel replaced, as an animation step gives it.
+    /// </summary>
+    public static class ColorExtensions
+    {
+        public static Color WithRed(this Color color, double red) => new((float)red, color.Green, color.Blue, color.Alpha);
+
+        public static Color WithGreen(this Color color, double green) => new(color.Red, (float)green, color.Blue, color.Alpha);
+
+        public static Color WithBlue(this Color color, double blue) => new(color.Red, color.Green, (float)blue, color.Alpha);
     }
 }
 

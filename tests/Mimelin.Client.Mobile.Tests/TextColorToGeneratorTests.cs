@@ -1,27 +1,25 @@
-using CommunityToolkit.Maui.SourceGenerators.Generators;
-using Microsoft.CodeAnalysis;
-using Microsoft.CodeAnalysis.CSharp;
-
 namespace Mimelin.Client.Mobile.Tests;
 
 public class TextColorToGeneratorTests
 {
     [Fact]
-    public void Emits_TextColorTo_for_SearchBar_and_TimePicker()
+    public async Task App_holds_TextColorTo_for_SearchBar_and_TimePicker_and_it_animates_the_text_colour()
     {
-        var driver = CSharpGeneratorDriver.Create(new TextColorToGenerator())
-            .RunGenerators(CSharpCompilation.Create("App"));
+        var extensions = new[] { "SearchBar", "TimePicker" }.Select(control =>
+            typeof(MauiProgram).Assembly.GetType($"Microsoft.Maui.Controls.ColorAnimationExtensions_{control}")?.GetMethod("TextColorTo")).ToList();
+        Assert.All(extensions, Assert.NotNull);
+        Assert.Equal([typeof(SearchBar), typeof(TimePicker)], extensions.Select(method => method.GetParameters()[0].ParameterType));
 
-        var sources = driver.GetRunResult().Results.Single().GeneratedSources;
-
-        Assert.Equal(["ColorAnimationExtensions_SearchBar.g.cs", "ColorAnimationExtensions_TimePicker.g.cs"], sources.Select(s => s.HintName));
-        foreach (var (source, control) in sources.Zip(["SearchBar", "TimePicker"]))
+        var phone = await App.StartAtHome();
+        var searchBar = await phone.Run(() => new SearchBar());
+        var target = Color.FromRgba(0.2, 0.4, 0.6, 0.8);
+        var animated = await phone.Run(async () =>
         {
-            var tree = CSharpSyntaxTree.ParseText(source.SourceText);
-            Assert.Empty(tree.GetDiagnostics());
-            var text = source.SourceText.ToString();
-            Assert.Contains($"static class ColorAnimationExtensions_{control}", text);
-            Assert.Contains($"public static Task<bool> TextColorTo(this {control} element, Color color", text);
-        }
+            await phone.Window.Page.Navigation.PushAsync(new ContentPage { Content = searchBar });
+            return (Task<bool>)extensions[0].Invoke(null, [searchBar, target, 16u, 250u, null, CancellationToken.None]);
+        });
+
+        Assert.True(await animated.WaitAsync(TimeSpan.FromSeconds(5)));
+        Assert.Equal(target, await phone.Run(() => searchBar.TextColor));
     }
 }
