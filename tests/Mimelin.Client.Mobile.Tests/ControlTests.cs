@@ -8,7 +8,7 @@ public class ControlTests
     /// <summary>
     /// Puts the control on a page of the running app, where bindings and animations work as on the phone.
     /// </summary>
-    static async Task<(Phone, T)> OnPage<T>(Func<T> create) where T : View
+    internal static async Task<(Phone, T)> OnPage<T>(Func<T> create) where T : View
     {
         var phone = await App.StartAtHome();
         var control = await phone.Run(async () =>

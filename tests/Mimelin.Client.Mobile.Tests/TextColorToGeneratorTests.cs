@@ -10,16 +10,10 @@ public class TextColorToGeneratorTests
         Assert.All(extensions, Assert.NotNull);
         Assert.Equal([typeof(SearchBar), typeof(TimePicker)], extensions.Select(method => method.GetParameters()[0].ParameterType));
 
-        var phone = await App.StartAtHome();
-        var searchBar = await phone.Run(() => new SearchBar());
+        var (phone, searchBar) = await ControlTests.OnPage(() => new SearchBar());
         var target = Color.FromRgba(0.2, 0.4, 0.6, 0.8);
-        var animated = await phone.Run(async () =>
-        {
-            await phone.Window.Page.Navigation.PushAsync(new ContentPage { Content = searchBar });
-            return (Task<bool>)extensions[0].Invoke(null, [searchBar, target, 16u, 250u, null, CancellationToken.None]);
-        });
 
-        Assert.True(await animated.WaitAsync(TimeSpan.FromSeconds(5)));
+        Assert.True(await phone.Run(() => (Task<bool>)extensions[0].Invoke(null, [searchBar, target, 16u, 250u, null, CancellationToken.None])).WaitAsync(TimeSpan.FromSeconds(5)));
         Assert.Equal(target, await phone.Run(() => searchBar.TextColor));
     }
 }
