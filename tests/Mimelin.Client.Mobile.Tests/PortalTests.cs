@@ -1,9 +1,13 @@
-using System.Net.Http.Json;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using AndroidHost;
 using Controls.UserDialogs.Maui;
 using Mimelin.Client.Mobile.Core.Data.Models;
 using Mimelin.Client.Mobile.Core.Data.Persistence;
+using Mimelin.Client.Mobile.Core.Services;
 using Mimelin.Client.Mobile.Core.Services.Interfaces;
+using Mimelin.Client.Mobile.Core.Settings;
 using Mimelin.Client.Mobile.Pages.News;
 using Mimelin.Client.Mobile.ViewModels;
 using Portal;
@@ -73,23 +77,16 @@ public class PortalTests
         Assert.Null(page.Result.Title);
     }
 
-    static async Task<(string Token, string RefreshToken)> PortalLogin(PortalServer portal)
-    {
-        using var http = new HttpClient();
-        var reply = await http.PostAsJsonAsync(portal.Address + "/OpAuth/LoginClient", new { userName = User, password = Password });
-        var data = (await reply.Content.ReadFromJsonAsync<System.Text.Json.JsonElement>()).GetProperty("data");
-        return (data.GetProperty("token").GetString(), data.GetProperty("refreshToken").GetString());
-    }
-
     [Fact]
-    public async Task Expired_token_is_refreshed_once_for_calls_refused_together()
+    public async Task Expired_token_of_a_login_is_refreshed_once_for_calls_refused_together()
     {
         await using var portal = await App.StartPortal(TimeSpan.FromSeconds(1));
         var phone = await App.StartAtHome();
         var identity = phone.Services.GetRequiredService<IIdentityService>();
         var data = phone.Services.GetRequiredService<IDataService>();
-        var (token, refreshToken) = await PortalLogin(portal);
-        identity.SetIdentity(new IdentityModel { AccessToken = token, RefreshTokenGuid = refreshToken });
+        Assert.True((await data.Login(User, Password)).Succeeded);
+        var signedIn = await identity.Identity();
+        Assert.False(string.IsNullOrEmpty(signedIn.RefreshTokenGuid));
         await Task.Delay(1200);
 
         var results = await Task.WhenAll(data.GetPagePosts("en-US"), data.GetPagePosts("el-GR"));
@@ -97,8 +94,8 @@ public class PortalTests
         Assert.All(results, result => Assert.True(result.Succeeded));
         Assert.Single(portal.Requests, request => request.StartsWith("POST /OpAuth/Refresh"));
         var renewed = await identity.Identity();
-        Assert.NotEqual(token, renewed.AccessToken);
-        Assert.NotEqual(refreshToken, renewed.RefreshTokenGuid);
+        Assert.NotEqual(signedIn.AccessToken, renewed.AccessToken);
+        Assert.NotEqual(signedIn.RefreshTokenGuid, renewed.RefreshTokenGuid);
         Assert.EndsWith(renewed.AccessToken, portal.Requests.Last());
     }
 
@@ -144,6 +141,22 @@ public class PortalTests
         Assert.Equal(DataProcessingErrorTypes.NoInternetConnection, offline.ErrorType);
         Assert.False(probe.IsBusy);
         Assert.False(dialogs.IsLoading);
+    }
+
+    [Fact]
+    public async Task A_portal_that_does_not_answer_fails_at_the_client_timeout()
+    {
+        using var silent = new TcpListener(IPAddress.Loopback, 0);
+        silent.Start();
+        AppSettings.API = "http://" + silent.LocalEndpoint;
+        var phone = await App.StartAtHome();
+        var api = typeof(NetworkService).GetField("_api", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(phone.Services.GetRequiredService<INetworkService>());
+        ((HttpClient)api.GetType().GetProperty("Client")!.GetValue(api)).Timeout = TimeSpan.FromMilliseconds(300);
+
+        var call = phone.Run(() => new Probe().Call(data => data.GetPagePosts("en-US")));
+
+        Assert.Same(call, await Task.WhenAny(call, Task.Delay(5000)));
+        Assert.Equal(DataProcessingErrorTypes.UnknownException, (await call).ErrorType);
     }
 
     [Fact]

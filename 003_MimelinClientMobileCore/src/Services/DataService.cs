@@ -56,7 +56,8 @@ public class DataService : IDataService
             {
                 _identity.SetIdentity(new IdentityModel
                 {
-                    AccessToken = response?.Data.Token
+                    AccessToken = response?.Data.Token,
+                    RefreshTokenGuid = response?.Data.RefreshToken
                 });
                 result = response?.Data != null && string.IsNullOrWhiteSpace(response?.ErrorMessage);
             }
@@ -116,13 +117,13 @@ public class DataService : IDataService
     private async Task<bool> ResolveUnAuthorizedRequest(string url)
     {
         // Later callers share the first caller's outcome rather than sending a second refresh
-        // request.
-        if (_unAuthorizedRequestResolvingTaskSource is not null)
+        // request; the renewal is claimed atomically, so calls rejected together on separate
+        // threads still renew once.
+        if (Interlocked.CompareExchange(ref _unAuthorizedRequestResolvingTaskSource, new TaskCompletionSource<bool>(), null) is { } pending)
         {
-            return await _unAuthorizedRequestResolvingTaskSource.Task;
+            return await pending.Task;
         }
 
-        _unAuthorizedRequestResolvingTaskSource ??= new TaskCompletionSource<bool>();
         // Without a refresh key, the rejection resolves to false and no request is made.
         if (!string.IsNullOrEmpty((await _identity.Identity())?.RefreshTokenGuid))
         {

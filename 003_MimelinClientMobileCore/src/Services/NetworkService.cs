@@ -61,9 +61,9 @@ namespace Mimelin.Client.Mobile.Core.Services
 
         private async Task<CancellationToken?> GetCurrentCancellationToken()
         {
-            // Returning None keeps the token HttpClient passed in, since the handler falls back
-            // only on null.
-            return CancellationToken.None;
+            // Returning null keeps the token HttpClient passed in, with the caller's cancellation
+            // and the client's timeout, since the handler falls back only on null.
+            return null;
         }
 
         public bool IsConnected => Microsoft.Maui.Networking.Connectivity.Current.NetworkAccess == Microsoft.Maui.Networking.NetworkAccess.Internet;
