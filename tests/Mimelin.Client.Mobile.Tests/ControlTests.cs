@@ -1,5 +1,6 @@
 using AndroidHost;
 using Mimelin.Client.Mobile.Controllers;
+using Mimelin.Client.Mobile.ViewModels.Common.ItemViewModels;
 
 namespace Mimelin.Client.Mobile.Tests;
 
@@ -30,7 +31,9 @@ public class ControlTests
     [Fact]
     public async Task Entries_float_their_caption_follow_text_and_complete()
     {
-        var (phone, entry) = await OnPage(() => new CommonEntry { EntryPlaceholder = "Email" });
+        var form = new BaseItemViewModel();
+        var (phone, entry) = await OnPage(() => new CommonEntry { EntryPlaceholder = "Email", BindingContext = form });
+        await phone.Run(() => entry.SetBinding(CommonEntry.TextProperty, nameof(form.Name)));
         var (inner, caption) = await phone.Run(() => (entry.FindByName<CustomEntry>("entry"), entry.FindByName<Label>("LabelTitle")));
         Assert.Equal("Email", caption.Text);
 
@@ -40,8 +43,8 @@ public class ControlTests
         Assert.True(await CaptionAt(phone, caption, 0, 16));
 
         await phone.Run(() => inner.Text = "maria@mail.example");
-        Assert.Equal("maria@mail.example", entry.Text);
-        Assert.True(await CaptionAt(phone, caption, -30, 14));
+        Assert.Equal(("maria@mail.example", "maria@mail.example"), (entry.Text, form.Name));
+        Assert.True(await CaptionAt(phone, caption, -35, 14));
         await phone.Run(() => entry.Text = "andreas@mail.example");
         Assert.Equal("andreas@mail.example", inner.Text);
 
@@ -55,6 +58,9 @@ public class ControlTests
         Assert.Equal((true, true, "eye-slash"), (secret.IsPassword, eye.IsVisible, eye.Text));
         await phone.Run(() => App.Tap(eye));
         Assert.Equal((false, "eye"), (secret.IsPassword, eye.Text));
+        await phone.Run(() => password.IsEnabledEntry = false);
+        await phone.Run(() => password.IsEnabledEntry = true);
+        Assert.Equal((true, Colors.Black), (secret.IsEnabled, secret.TextColor));
     }
 
     [Fact]
@@ -75,7 +81,7 @@ public class ControlTests
 
         await phone.Run(() => label.Text = "Cyprus");
         Assert.Equal("Cyprus", label.FindByName<Label>("label").Text);
-        Assert.True(await CaptionAt(phone, caption, -30, 14));
+        Assert.True(await CaptionAt(phone, caption, -35, 14));
     }
 
     [Fact]
@@ -94,8 +100,11 @@ public class ControlTests
         Assert.Same(layout.FindByName<StackLayout>("LayoutContentContainer"), content.Parent);
         Assert.Equal(2400, sheet.TranslationY);
 
+        // The layout pass places the sheet inside a side margin.
+        await phone.Run(() => sheet.Layout(new Rect(16, 300, 288, 200)));
         await phone.Run(() => layout.IsVisible = true);
         Assert.True(await phone.WaitUntil(() => sheet.TranslationY == 0 && !sheet.AnimationIsRunning("TranslateToAsync"), 2000));
+        Assert.Equal(0, sheet.TranslationX);
         double hiddenAt = 0;
         layout.PropertyChanged += (sender, e) => hiddenAt = e.PropertyName == nameof(View.IsVisible) && !layout.IsVisible ? sheet.TranslationY : hiddenAt;
         await phone.Run(() => App.Tap((View)close.Parent));

@@ -20,6 +20,7 @@ public class MapTests
 
         Assert.Equal(6, rows.Count);
         Assert.Equal(locations.Select(location => location.Pin), map.Pins);
+        Assert.Equal(6, locations.Select(location => location.ClassId).Distinct().Count());
         var cyprus = MapSpan.FromCenterAndRadius(new Location(35.095192, 33.20343), Distance.FromMiles(40));
         Assert.Equal((cyprus.Center, cyprus.LatitudeDegrees), (map.VisibleRegion.Center, map.VisibleRegion.LatitudeDegrees));
         var texts = await phone.Run(() => rows.Select(row => App.Descendants<Label>(row).Select(label => label.Text).ToList()).ToList());

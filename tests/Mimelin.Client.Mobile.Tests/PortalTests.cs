@@ -23,7 +23,8 @@ public class PortalTests
     /// </summary>
     class Probe : BaseViewModel
     {
-        public Task<DataProcessingResult<T>> Call<T>(Func<IDataService, Task<DataProcessingResult<T>>> call) => TryDataProcessing(call);
+        public Task<DataProcessingResult<T>> Call<T>(Func<IDataService, Task<DataProcessingResult<T>>> call, Func<Exception, Task<bool>> onError = null) =>
+            TryDataProcessing(call, onErrorCustomHandler: onError);
     }
 
     [Fact]
@@ -135,6 +136,14 @@ public class PortalTests
         Assert.Equal([(true, true)], during);
         Assert.False(probe.IsBusy);
         Assert.False(dialogs.IsLoading);
+
+        var handled = new List<Exception>();
+        Func<Exception, Task<bool>> handler = error => { handled.Add(error); return Task.FromResult(true); };
+        var custom = await phone.Run(() => probe.Call(data => data.GetPageContent("", "en-US"), handler));
+        var thrown = await phone.Run(() => probe.Call<bool>(data => throw new InvalidOperationException("no form"), handler));
+        Assert.Equal(("A page slug is required.", DataProcessingErrorTypes.UnknownException), (custom.ErrorMessage, thrown.ErrorType));
+        Assert.Single(dialogs.Snackbars);
+        Assert.Equal([typeof(Refit.ApiException), typeof(InvalidOperationException)], handled.Select(error => error.GetType()));
 
         phone.Network.NetworkAccess = NetworkAccess.None;
         var offline = await phone.Run(() => probe.Call(data => data.GetPagePosts("en-US")));

@@ -21,7 +21,7 @@ public partial class BottopUpLayout : Grid
         {
             // Animates TranslationY back to 0, undoing the offset applied when content was
             // assigned. The task is not awaited, so the full-screen changes below apply at once.
-            ContentFrame.TranslateTo(ContentFrame.X, 0, transitionInterval);
+            ContentFrame.TranslateTo(0, 0, transitionInterval);
 
             // Full-screen styling is applied on each show and never reverted, so clearing
             // IsFullScreen later keeps the full-screen look.
@@ -45,7 +45,7 @@ public partial class BottopUpLayout : Grid
         {
             // Slides back down to the offset it slid in from: the content container's HeightRequest
             // when set, otherwise the display height.
-            await ContentFrame.TranslateTo(ContentFrame.X, LayoutContentContainer.HeightRequest > 0 ? LayoutContentContainer.HeightRequest : DeviceDisplay.MainDisplayInfo.Height, transitionInterval);
+            await ContentFrame.TranslateTo(0, LayoutContentContainer.HeightRequest > 0 ? LayoutContentContainer.HeightRequest : DeviceDisplay.MainDisplayInfo.Height, transitionInterval);
             IsVisible = false;
         }
     }

@@ -41,7 +41,7 @@ public partial class ClickableLabel : Grid
         {
             // Jumps straight to the raised state with no animation.
             LabelTitle.TranslationX = 0;
-            LabelTitle.TranslationY = -30;
+            LabelTitle.TranslationY = _topMargin;
             LabelTitle.FontSize = 14;
         }
     }

@@ -168,7 +168,7 @@ public partial class CommonEntry
             propertyChanged: (bindable, value, newValue) =>
             {
                 ((CommonEntry)bindable).entry.IsEnabled = (bool)newValue;
-                ((CommonEntry)bindable).entry.TextColor = Color.FromHex("#d3d3d3");
+                ((CommonEntry)bindable).entry.TextColor = (bool)newValue ? Colors.Black : Color.FromHex("#d3d3d3");
             });
 
     public bool IsEnabledEntry
@@ -209,18 +209,23 @@ public partial class CommonEntry
             returnType: typeof(string),
             declaringType: typeof(CommonEntry),
             defaultValue: "",
-            defaultBindingMode: BindingMode.OneWay,
+            defaultBindingMode: BindingMode.TwoWay,
             propertyChanged: async (bindable, value, newValue) =>
             {
                 ((CommonEntry)bindable).entry.Text = newValue as string;
-                // Whitespace-only or empty text leaves the label where it is. Only entry_Unfocused
-                // returns it to the placeholder position.
+                // Whitespace-only text leaves the label where it is; empty text returns it to the
+                // placeholder position unless the field has focus, as entry_Unfocused does.
                 if (!string.IsNullOrWhiteSpace(newValue as string))
                 {
                     // Text may be set from a binding off the UI thread, so the label move is
                     // marshalled to the main thread.
                     await MainThread.InvokeOnMainThreadAsync(async () =>
                         await ((CommonEntry)bindable).TransitionToTitle(false));
+                }
+                else if (string.IsNullOrEmpty(newValue as string) && !((CommonEntry)bindable).entry.IsFocused)
+                {
+                    await MainThread.InvokeOnMainThreadAsync(async () =>
+                        await ((CommonEntry)bindable).TransitionToPlaceholder(false));
                 }
             });
 
@@ -328,7 +333,7 @@ public partial class CommonEntry
             // Used when text is set from code, so the label jumps to the title position with no
             // animation.
             LabelTitle.TranslationX = 0;
-            LabelTitle.TranslationY = -30;
+            LabelTitle.TranslationY = _topMargin;
             LabelTitle.FontSize = _titleFontSize;
         }
     }
@@ -344,7 +349,7 @@ public partial class CommonEntry
         }
         else
         {
-            LabelTitle.TranslationX = 10;
+            LabelTitle.TranslationX = 0;
             LabelTitle.TranslationY = 0;
             LabelTitle.FontSize = _placeholderFontSize;
         }

@@ -6,8 +6,8 @@ public partial class CommonPasswordEntry : Grid
     private int _placeholderFontSize = 16;
     private int _titleFontSize = 14;
     /// <summary>
-    /// This is the caption's TranslationY, in device-independent units, when the animated
-    /// transition raises it above the text.
+    /// This is the caption's TranslationY, in device-independent units, when a transition raises it
+    /// above the text.
     /// </summary>
     private int _topMargin = -35;
 
@@ -55,7 +55,7 @@ public partial class CommonPasswordEntry : Grid
     public static readonly BindableProperty IsEnabledEntryProperty = BindableProperty.Create("IsEnabledEntry", typeof(bool), typeof(CommonPasswordEntry), defaultValue: true, defaultBindingMode: BindingMode.TwoWay, propertyChanged: (bindable, value, newValue) =>
     {
         ((CommonPasswordEntry)bindable).entry.IsEnabled = (bool)newValue;
-        ((CommonPasswordEntry)bindable).entry.TextColor = Color.FromHex("#d3d3d3");
+        ((CommonPasswordEntry)bindable).entry.TextColor = (bool)newValue ? Colors.Black : Color.FromHex("#d3d3d3");
     });
 
     public bool IsEnabledEntry
@@ -80,6 +80,15 @@ public partial class CommonPasswordEntry : Grid
                await MainThread.InvokeOnMainThreadAsync(async () =>
                {
                    await ((CommonPasswordEntry)bindable).TransitionToTitle(false);
+               });
+           }
+           else if (string.IsNullOrEmpty(newValue as string) && !((CommonPasswordEntry)bindable).entry.IsFocused)
+           {
+               // Emptied while the field has no focus: the caption drops back into the box, as on
+               // unfocus.
+               await MainThread.InvokeOnMainThreadAsync(async () =>
+               {
+                   await ((CommonPasswordEntry)bindable).TransitionToPlaceholder(false);
                });
            }
        });
@@ -251,7 +260,7 @@ public partial class CommonPasswordEntry : Grid
 		else
 		{
 			LabelTitle.TranslationX = 0;
-			LabelTitle.TranslationY = -30;
+			LabelTitle.TranslationY = _topMargin;
 			LabelTitle.FontSize = 14;
 		}
 	}
@@ -267,7 +276,7 @@ public partial class CommonPasswordEntry : Grid
 		}
 		else
 		{
-			LabelTitle.TranslationX = 10;
+			LabelTitle.TranslationX = 0;
 			LabelTitle.TranslationY = 0;
 			LabelTitle.FontSize = _placeholderFontSize;
 		}

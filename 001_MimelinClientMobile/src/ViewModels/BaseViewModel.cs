@@ -422,7 +422,9 @@ public class BaseViewModel : ObservableObject, IViewModel, IRoutingService
 
                     var errorMessage = contentResp.ErrorMessage;
 
-                    UserDialog.ShowSnackbar(contentResp.ErrorMessage);
+                    // A custom handler that reports the error handled replaces the snackbar.
+                    if (onErrorCustomHandler == null || !await onErrorCustomHandler.Invoke(apiEx))
+                        UserDialog.ShowSnackbar(contentResp.ErrorMessage);
 
                     return new DataProcessingResult<T>(errorMessage, contentResp.ResponseErrorType);
                 }
@@ -439,6 +441,8 @@ public class BaseViewModel : ObservableObject, IViewModel, IRoutingService
             }
             catch (Exception ex)
             {
+                if (onErrorCustomHandler != null)
+                    await onErrorCustomHandler.Invoke(ex);
                 return new DataProcessingResult<T>(DataProcessingErrorTypes.UnknownException);
             }
 

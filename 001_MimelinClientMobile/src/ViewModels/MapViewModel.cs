@@ -117,7 +117,7 @@ public class MapViewModel : BaseViewModel
             Type = PinType.Place,
             Location = new Location(34.68617969340722, 33.034458269941936)
         };
-        pin4.ClassId = "1";
+        pin4.ClassId = "6";
         Locations.Add(new MapItemViewModel
         {
             Pin = pin4,
