@@ -53,26 +53,26 @@ public class BaseViewModel : ObservableObject, IViewModel, IRoutingService
     {
         // Resolved on first use and cached; GetService returns null if the type is not registered,
         // and that null is cached only until the next access retries.
-        get => _navigationService ??= ServiceProviderServiceExtensions.GetService<INavigationService>(Provider);
+        get => _navigationService ??= Provider.GetService<INavigationService>();
     }
     public IDataService DataService
     {
-        get => _dataService ??= ServiceProviderServiceExtensions.GetService<IDataService>(Provider);
+        get => _dataService ??= Provider.GetService<IDataService>();
     }
 
     public IIdentityService Identity
     {
-        get => _identity ??= ServiceProviderServiceExtensions.GetService<IIdentityService>(Provider);
+        get => _identity ??= Provider.GetService<IIdentityService>();
     }
     
     public IPopupService PopupService
     {
-        get => _popupService ??= ServiceProviderServiceExtensions.GetService<IPopupService>(Provider);
+        get => _popupService ??= Provider.GetService<IPopupService>();
     }
 
     public IUserDialogs UserDialog
     {
-        get => _userDialogs ??= ServiceProviderServiceExtensions.GetService<IUserDialogs>(Provider);
+        get => _userDialogs ??= Provider.GetService<IUserDialogs>();
     }
 
     public Acr.UserDialogs.IUserDialogs AcrUserDialog
@@ -176,7 +176,7 @@ public class BaseViewModel : ObservableObject, IViewModel, IRoutingService
         selectedLocale = Locales.FirstOrDefault(x => x.Code == CultureInfo.CurrentCulture.Name) ?? Locales.First();
         GoChangeLanguage = new RelayCommand<string>(HandleGoChangeLanguage);
         OpenForMoreInfo = new RelayCommand<string>(HandleOpenBrowserWarning);
-        CallPhone = new RelayCommand<string>(langCode => CommonHelper.PhoneDial(langCode));
+        CallPhone = new RelayCommand<string>(phoneNumber => CommonHelper.PhoneDial(phoneNumber));
         
     }
     public void HandleGoChangeLanguage(string languageCode)

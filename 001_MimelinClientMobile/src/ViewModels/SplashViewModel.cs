@@ -20,7 +20,7 @@ public class SplashViewModel : BaseViewModel
     public async Task Init()
     {
         // Resolved here rather than in the constructor, so it is only needed once Init runs.
-        _startupService = ServiceProviderServiceExtensions.GetService<IStartupService>(Provider);
+        _startupService = Provider.GetService<IStartupService>();
 
         //Let some time for splash to appear
         await Task.Delay(2000);
