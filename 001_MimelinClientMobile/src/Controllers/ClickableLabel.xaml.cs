@@ -33,16 +33,16 @@ public partial class ClickableLabel : Grid
     {
         if (animated)
         {
-            var transXTask = LabelTitle.TranslateTo(0, _topMargin, 100);
-            var sizeToTask = SizeTo(_titleFontSize);
-            await Task.WhenAll(transXTask, sizeToTask);
+            var titleTransitionTask = LabelTitle.TranslateTo(0, _topMargin, 100);
+            var sizeTransition = SizeTo(_titleFontSize);
+            await Task.WhenAll(titleTransitionTask, sizeTransition);
         }
         else
         {
             // Jumps straight to the raised state with no animation.
             LabelTitle.TranslationX = 0;
             LabelTitle.TranslationY = _topMargin;
-            LabelTitle.FontSize = 14;
+            LabelTitle.FontSize = _titleFontSize;
         }
     }
 
@@ -54,8 +54,8 @@ public partial class ClickableLabel : Grid
         var taskCompletionSource = new TaskCompletionSource<bool>();
 
         Action<double> callback = input => LabelTitle.FontSize = input;
-        double startingHeight = LabelTitle.FontSize;
-        double endingHeight = fontSize;
+        double startingFontSize = LabelTitle.FontSize;
+        double endingFontSize = fontSize;
 
         // One frame every 5 ms over 100 ms gives about 20 font-size steps.
         uint rate = 5;
@@ -63,7 +63,7 @@ public partial class ClickableLabel : Grid
         Easing easing = Easing.Linear;
 
         // The task's result is the cancelled flag passed to the finished callback.
-        LabelTitle.Animate("invis", callback, startingHeight, endingHeight, rate, length, easing, (v, c) => taskCompletionSource.SetResult(c));
+        LabelTitle.Animate("invis", callback, startingFontSize, endingFontSize, rate, length, easing, (v, c) => taskCompletionSource.SetResult(c));
 
         return taskCompletionSource.Task;
     }
@@ -77,20 +77,17 @@ public partial class ClickableLabel : Grid
     propertyChanged: static async (bindable, value, newValue) =>
     {
         // Null or whitespace is ignored, so the previous text and the raised title stay.
-        if (!string.IsNullOrWhiteSpace((newValue as string)))
+        if (!string.IsNullOrWhiteSpace(newValue as string))
         {
             ((ClickableLabel)bindable).label.Text = newValue as string;
 
             ((ClickableLabel)bindable).label.TextColor = Color.FromHex("#000000");
 
-            if (!string.IsNullOrWhiteSpace((newValue as string)))
+            // Runs the title move on the main thread, since Text can be set from any thread.
+            await MainThread.InvokeOnMainThreadAsync(async () =>
             {
-                // Runs the title move on the main thread, since Text can be set from any thread.
-                await MainThread.InvokeOnMainThreadAsync(async () =>
-                {
-                    await ((ClickableLabel)bindable).TransitionToTitle(false);
-                });
-            }
+                await ((ClickableLabel)bindable).TransitionToTitle(false);
+            });
         }
     });
 

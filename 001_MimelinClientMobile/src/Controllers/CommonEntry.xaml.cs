@@ -323,10 +323,10 @@ public partial class CommonEntry
         {
             // Move and font shrink both last 100 ms and run together, so the label lands and
             // shrinks at the same moment. -35 lifts it above the frame.
-            var x = LabelTitle.TranslateTo(0, _topMargin, 100);
-            var y = SizeTo(_titleFontSize);
+            var titleTransitionTask = LabelTitle.TranslateTo(0, _topMargin, 100);
+            var sizeTransition = SizeTo(_titleFontSize);
 
-            await Task.WhenAll(x, y);
+            await Task.WhenAll(titleTransitionTask, sizeTransition);
         }
         else
         {
@@ -342,10 +342,10 @@ public partial class CommonEntry
     {
         if (animated)
         {
-            var x = LabelTitle.TranslateTo(0, 0, 100);
-            var y = SizeTo(_placeholderFontSize);
+            var titleTransitionTask = LabelTitle.TranslateTo(0, 0, 100);
+            var sizeTransition = SizeTo(_placeholderFontSize);
 
-            await Task.WhenAll(x, y);
+            await Task.WhenAll(titleTransitionTask, sizeTransition);
         }
         else
         {

@@ -261,7 +261,7 @@ public partial class CommonPasswordEntry : Grid
 		{
 			LabelTitle.TranslationX = 0;
 			LabelTitle.TranslationY = _topMargin;
-			LabelTitle.FontSize = 14;
+			LabelTitle.FontSize = _titleFontSize;
 		}
 	}
 	
