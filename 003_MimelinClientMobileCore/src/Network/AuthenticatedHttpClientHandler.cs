@@ -13,23 +13,23 @@ namespace Mimelin.Client.Mobile.Core.Network
     {
         private readonly Func<Task<string>> _getToken;
         private readonly Func<string, Task<bool>>? _resolveUnAuthorizationRequest;
-        private Func<Task<CancellationToken?>>? getCancellationToken;
+        private readonly Func<Task<CancellationToken?>>? _getCancellationToken;
 
         public AuthenticatedHttpClientHandler(Func<Task<string>> getToken, Func<string, Task<bool>>? resolveUnAuthorizationRequest, Func<Task<CancellationToken?>> getCurrentCancellationToken)
         {
-            if (getToken == null) throw new ArgumentNullException("getToken");
+            if (getToken == null) throw new ArgumentNullException(nameof(getToken));
 
             _getToken = getToken;
             _resolveUnAuthorizationRequest = resolveUnAuthorizationRequest;
-            getCancellationToken = getCurrentCancellationToken;
+            _getCancellationToken = getCurrentCancellationToken;
         }
 
         protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
-            if(getCancellationToken != null)
+            if(_getCancellationToken != null)
             {
                 // A null from the provider keeps the token HttpClient passed in.
-                cancellationToken = (await getCancellationToken()) ?? cancellationToken;
+                cancellationToken = (await _getCancellationToken()) ?? cancellationToken;
             }
 
             var response = await InternalHttpResponse();

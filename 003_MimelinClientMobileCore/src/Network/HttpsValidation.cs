@@ -19,9 +19,8 @@ namespace Mimelin.Client.Mobile.Core.Network
             var serverKey = certificate?.GetPublicKeyString();
             // The first certificate that passes platform checks sets the pin; later servers must
             // present the same key.
-            PUBLIC_KEY = PUBLIC_KEY ?? certificate?.GetPublicKeyString();
-            var validity = PUBLIC_KEY == serverKey;
-            return validity;
+            PUBLIC_KEY = PUBLIC_KEY ?? serverKey;
+            return PUBLIC_KEY == serverKey;
         }
     }
 }

@@ -172,12 +172,12 @@ public class DataService : IDataService
                 {
                     // The stored identity is read again and updated in place, keeping any fields
                     // not returned by the refresh.
-                    var newToken = await _identity.Identity();
-                    newToken.AccessToken = result.Data.AccessToken;
-                    newToken.RefreshTokenGuid = result.Data.RefreshToken;
-                    newToken.AccessTokenExpiryUTCDatetime = result.Data.AccessTokenExpiryUTCDatetime;
-                    newToken.RefreshTokenIdExpiryUTCDatetime = result.Data.RefreshTokenIdExpiryUTCDatetime;
-                    _identity.SetIdentity(newToken);
+                    var storedIdentity = await _identity.Identity();
+                    storedIdentity.AccessToken = result.Data.AccessToken;
+                    storedIdentity.RefreshTokenGuid = result.Data.RefreshToken;
+                    storedIdentity.AccessTokenExpiryUTCDatetime = result.Data.AccessTokenExpiryUTCDatetime;
+                    storedIdentity.RefreshTokenIdExpiryUTCDatetime = result.Data.RefreshTokenIdExpiryUTCDatetime;
+                    _identity.SetIdentity(storedIdentity);
                     return true;
                 }
             }

@@ -30,7 +30,7 @@ namespace Mimelin.Client.Mobile.Core.Services
             await _identity.Identity();
             _dataService.InitializeTokenProvider();
 
-            return await Task.FromResult(true);
+            return true;
         }
     }
 }
