@@ -19,9 +19,8 @@ public partial class MapPage : ContentPage
 
         // BindingContext is set by the XAML during InitializeComponent, so this check must follow
         // that call.
-        if (this.BindingContext is MapViewModel && this.BindingContext != null)
+        if (BindingContext is MapViewModel vm)
         {
-            MapViewModel vm = this.BindingContext as MapViewModel;
             if (map != null)
             {
                 foreach ( var item in vm.Locations ) 

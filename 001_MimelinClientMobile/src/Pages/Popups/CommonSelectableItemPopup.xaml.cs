@@ -14,17 +14,17 @@ public partial class CommonSelectableItemPopupBase : Mopups.Pages.PopupPage
 		InitializeComponent();
         BindingContext = _vm = vm;
     }
-    object ok;
+    object _returnValue;
 
     public virtual object ReturnValue
     {
-        get => ok;
+        get => _returnValue;
         set
         {
-            if (Equals(ok, value))
+            if (Equals(_returnValue, value))
                 return;
 
-            ok = value;
+            _returnValue = value;
             OnPropertyChanged();
         }
     }

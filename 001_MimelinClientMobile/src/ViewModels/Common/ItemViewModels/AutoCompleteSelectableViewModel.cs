@@ -11,9 +11,9 @@ namespace Mimelin.Client.Mobile.ViewModels.Common.ItemViewModels
     public class AutoCompleteSelectableViewModel<T> : BaseViewModel
     {
         private string _title;
-        private IEnumerable<CommonSelectableItemViewModel> _Collection;
+        private IEnumerable<CommonSelectableItemViewModel> _collection;
         private IEnumerable<CommonSelectableItemViewModel> __tempCollection;
-        private IAsyncRelayCommand _CloseSearch;
+        private IAsyncRelayCommand _closeSearch;
         private CommonSelectableItemViewModel __selectItem;
         private string _keyword = "";
         private CancellationTokenSource _throttleCts = new CancellationTokenSource();
@@ -54,15 +54,15 @@ namespace Mimelin.Client.Mobile.ViewModels.Common.ItemViewModels
         }
         public IEnumerable<CommonSelectableItemViewModel> Collection
         {
-            get => _Collection;
+            get => _collection;
             set
             {
-                if (Equals(_Collection, value))
+                if (Equals(_collection, value))
                 {
                     return;
                 }
 
-                _Collection = value;
+                _collection = value;
                 OnPropertyChanged();
             }
         }
@@ -82,15 +82,15 @@ namespace Mimelin.Client.Mobile.ViewModels.Common.ItemViewModels
         }
         public IAsyncRelayCommand CloseSearch
         {
-            get => _CloseSearch;
+            get => _closeSearch;
             set
             {
-                if (Equals(_CloseSearch, value))
+                if (Equals(_closeSearch, value))
                 {
                     return;
                 }
 
-                _CloseSearch = value;
+                _closeSearch = value;
                 OnPropertyChanged();
             }
         }
