@@ -41,7 +41,7 @@ public class BaseViewModel : ObservableObject, IViewModel, IRoutingService
     private IRelayCommand<string> goChangeLanguage;
     #endregion
 
-    #region Properies
+    #region Properties
     /// <summary>
     /// Services come from the static container, so view models can be created with a parameterless
     /// constructor.
