@@ -8,6 +8,13 @@ public partial class BottopUpLayout : Grid
     /// Animation length in milliseconds for both sliding in and sliding out.
     /// </summary>
     uint transitionInterval = 250;
+
+    /// <summary>
+    /// How far below view the frame waits while hidden: the content container's HeightRequest when
+    /// set, otherwise the full display height in pixels. HeightRequest is -1 unless set, so the
+    /// display height is the usual case.
+    /// </summary>
+    double HiddenOffset => LayoutContentContainer.HeightRequest > 0 ? LayoutContentContainer.HeightRequest : DeviceDisplay.MainDisplayInfo.Height;
     public BottopUpLayout()
 	{
         InitializeComponent();
@@ -43,9 +50,8 @@ public partial class BottopUpLayout : Grid
         // nothing.
         if (CloseIcon.IsVisible)
         {
-            // Slides back down to the offset it slid in from: the content container's HeightRequest
-            // when set, otherwise the display height.
-            await ContentFrame.TranslateTo(0, LayoutContentContainer.HeightRequest > 0 ? LayoutContentContainer.HeightRequest : DeviceDisplay.MainDisplayInfo.Height, transitionInterval);
+            // Slides back down to the offset it slid in from.
+            await ContentFrame.TranslateTo(0, HiddenOffset, transitionInterval);
             IsVisible = false;
         }
     }
@@ -132,10 +138,8 @@ public partial class BottopUpLayout : Grid
             var bottomUpView = (BottopUpLayout)bindable;
             // Each new value is appended; an earlier content stays in the container.
             bottomUpView.LayoutContentContainer.Children.Add(newValue as Layout);
-            // Starts the frame pushed below view so the show animation can slide it up: by the
-            // content container's HeightRequest when set, otherwise by the full display height in
-            // pixels. HeightRequest is -1 unless set, so the display height is the usual case.
-            bottomUpView.ContentFrame.TranslationY = bottomUpView.LayoutContentContainer.HeightRequest > 0 ? bottomUpView.LayoutContentContainer.HeightRequest : DeviceDisplay.MainDisplayInfo.Height;
+            // Starts the frame pushed below view so the show animation can slide it up.
+            bottomUpView.ContentFrame.TranslationY = bottomUpView.HiddenOffset;
         });
     public Layout LayoutContent
     {
